@@ -1,0 +1,17 @@
+#region
+
+using UnityEngine;
+
+#endregion
+
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Screen edge where a banner is placed.
+    /// </summary>
+    public enum AdPosition
+    {
+        Top,
+        Bottom
+    };
+}

@@ -1,0 +1,21 @@
+namespace GoogleMobileAds.Common
+{
+    /// <summary>
+    /// Callbacks a platform ad client raises for load, load failure, open, closing, closed and
+    /// leaving the app.
+    /// </summary>
+    internal interface IAdListener
+    {
+        void FireAdLoaded();
+
+        void FireAdFailedToLoad(string message);
+
+        void FireAdOpened();
+
+        void FireAdClosing();
+
+        void FireAdClosed();
+
+        void FireAdLeftApplication();
+    }
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+
+/// <summary>
+/// Removes itself on hitting a red-eye spot and lowers that spot's alpha by 0.33. Three hits take
+/// an opaque spot to about 0.01.
+/// </summary>
+public class selfDestruct : MonoBehaviour {
+    Color color1;
+    Color color2;
+	// Use this for initialization
+	void Start () {
+        // Color is a struct, so these are copies taken once at start. Each hit decrements the copy
+        // and writes it back to the spot.
+        color1 = GameObject.Find("red-eye-leftspot").renderer.material.color;
+        color2 = GameObject.Find("red-eye-rightspot").renderer.material.color;
+	}
+	
+	void OnTriggerEnter2D(Collider2D col)
+    {
+        if (col.transform.name.Equals("red-eye-leftspot"))
+        {
+            Destroy(this.gameObject);
+            color1.a -= 0.33f;
+            col.renderer.material.color = color1;
+        }
+        if (col.transform.name.Equals("red-eye-rightspot"))
+        {
+            Destroy(this.gameObject);
+            color2.a -= 0.33f;
+            col.renderer.material.color = color2;
+        }
+    }
+}
