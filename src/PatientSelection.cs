@@ -15,6 +15,7 @@ public class PatientSelection : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		            clickButtons();
                     // Only touches in the Began phase act, so a held finger triggers once, not
                     // every frame.
                     foreach (Touch touch in Input.touches)
