@@ -117,15 +117,18 @@ namespace UnityEngine
         public static readonly Camera main = new Camera();
         const float halfHeight = 5;
 
+        /// <summary>
+        /// World units per screen pixel.
+        /// </summary>
+        static float unit { get { return 2 * halfHeight / Screen.height; } }
+
         public Vector3 ScreenToWorldPoint(Vector3 position)
         {
-            float unit = 2 * halfHeight / Screen.height;
             return new Vector3((position.x - Screen.width / 2f) * unit, (position.y - Screen.height / 2f) * unit, position.z);
         }
 
         public Vector3 WorldToScreenPoint(Vector3 position)
         {
-            float unit = 2 * halfHeight / Screen.height;
             return new Vector3(position.x / unit + Screen.width / 2f, position.y / unit + Screen.height / 2f, position.z);
         }
     }
