@@ -37,7 +37,7 @@ public class Tissue : MonoBehaviour {
 		{
 		    if (touch.phase == TouchPhase.Moved)
 		    {
-                 Vector3 pos = cam.ScreenToWorldPoint(Input.mousePosition);
+                 Vector3 pos = cam.ScreenToWorldPoint(touch.position);
                  Vector3 followPos = new Vector3(pos.x, pos.y, 0);
                  float restrictedX = Mathf.Clamp(followPos.x, -maxWidth, maxWidth);
                  float restrictedY = Mathf.Clamp(followPos.y, -maxHeight, maxHeight);

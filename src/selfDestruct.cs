@@ -9,8 +9,8 @@ public class selfDestruct : MonoBehaviour {
     Color color2;
 	// Use this for initialization
 	void Start () {
-        // Color is a struct, so these are copies taken once at start. Each hit decrements the copy
-        // and writes it back to the spot.
+        // Color is a struct, so these are copies. Each hit copies the spot's colour anew, so drops
+        // alive at the same time each count, then decrements the copy and writes it back.
         color1 = GameObject.Find("red-eye-leftspot").renderer.material.color;
         color2 = GameObject.Find("red-eye-rightspot").renderer.material.color;
 	}
@@ -20,12 +20,14 @@ public class selfDestruct : MonoBehaviour {
         if (col.transform.name.Equals("red-eye-leftspot"))
         {
             Destroy(this.gameObject);
+            color1 = col.renderer.material.color;
             color1.a -= 0.33f;
             col.renderer.material.color = color1;
         }
         if (col.transform.name.Equals("red-eye-rightspot"))
         {
             Destroy(this.gameObject);
+            color2 = col.renderer.material.color;
             color2.a -= 0.33f;
             col.renderer.material.color = color2;
         }

@@ -128,5 +128,15 @@ public class SelfDestructTests
         Example.Press("red-eye-rightspot");
         Assert.Equal(0.67f, Scene.Alpha("red-eye-rightspot"), 3);
         Assert.Equal(0.01f, Scene.Alpha("red-eye-leftspot"), 3);
+        // Two drops alive at once, both hitting the right spot in one frame: each hit counts.
+        for (int drop = 0; drop < 2; drop++)
+        {
+            GameObject twin = new GameObject("drop");
+            twin.transform.position = GameObject.Find("red-eye-rightspot").transform.position;
+            twin.AddComponent<Collider2D>();
+            twin.AddComponent<selfDestruct>();
+        }
+        Engine.RunFrame(1 / 60f);
+        Assert.Equal(0.01f, Scene.Alpha("red-eye-rightspot"), 3);
     }
 }
