@@ -9,11 +9,11 @@ public class Tissue : MonoBehaviour {
     private float maxWidth;
     private float maxHeight;
     Color color;
-    private int intDirt;
+    private int removedDirt;
     
 	// Use this for initialization
 	void Start () {
-        intDirt = 0;
+        removedDirt = 0;
         if (cam == null)
         {
             cam = Camera.main;
@@ -24,11 +24,11 @@ public class Tissue : MonoBehaviour {
         // half-width 1 give maxWidth 4, so x is clamped to -4..4. The symmetric clamp assumes the
         // camera is centred on the origin.
         Vector3 upperCorner = new Vector3(Screen.width, Screen.height, 0.0f);
-        Vector3 targetWidth = cam.ScreenToWorldPoint(upperCorner);
-        float targetWidthX = this.renderer.bounds.extents.x;
-        float targetWidthY = this.renderer.bounds.extents.y;
-        maxWidth = targetWidth.x - targetWidthX;
-        maxHeight = targetWidth.y - targetWidthY;
+        Vector3 worldCorner = cam.ScreenToWorldPoint(upperCorner);
+        float halfWidth = this.renderer.bounds.extents.x;
+        float halfHeight = this.renderer.bounds.extents.y;
+        maxWidth = worldCorner.x - halfWidth;
+        maxHeight = worldCorner.y - halfHeight;
 	}
 	
 	// Update is called once per frame
@@ -50,7 +50,7 @@ public class Tissue : MonoBehaviour {
 		    }
 		}
         // Two dirt objects are expected in the scene.
-        if (intDirt == 2)
+        if (removedDirt == 2)
         {
             Destroy(transform.gameObject);
             GameObject.Find("btnNext").renderer.enabled = true;
@@ -69,9 +69,9 @@ public class Tissue : MonoBehaviour {
             col.renderer.material.color = color;
             if (col.renderer.material.color.a < 0.1)
             {
-                Debug.Log("Dirt int:" + intDirt);
+                Debug.Log("Dirt int:" + removedDirt);
                 Destroy(col.gameObject);
-                intDirt++;
+                removedDirt++;
             }
         }
     }
