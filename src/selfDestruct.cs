@@ -5,14 +5,14 @@ using UnityEngine;
 /// an opaque spot to about 0.01.
 /// </summary>
 public class selfDestruct : MonoBehaviour {
-    Color color1;
-    Color color2;
+    Color leftSpotColor;
+    Color rightSpotColor;
 	// Use this for initialization
 	void Start () {
         // Color is a struct, so these are copies. Each hit copies the spot's colour anew, so drops
         // alive at the same time each count, then decrements the copy and writes it back.
-        color1 = GameObject.Find("red-eye-leftspot").renderer.material.color;
-        color2 = GameObject.Find("red-eye-rightspot").renderer.material.color;
+        leftSpotColor = GameObject.Find("red-eye-leftspot").renderer.material.color;
+        rightSpotColor = GameObject.Find("red-eye-rightspot").renderer.material.color;
 	}
 	
 	void OnTriggerEnter2D(Collider2D col)
@@ -20,16 +20,16 @@ public class selfDestruct : MonoBehaviour {
         if (col.transform.name.Equals("red-eye-leftspot"))
         {
             Destroy(this.gameObject);
-            color1 = col.renderer.material.color;
-            color1.a -= 0.33f;
-            col.renderer.material.color = color1;
+            leftSpotColor = col.renderer.material.color;
+            leftSpotColor.a -= 0.33f;
+            col.renderer.material.color = leftSpotColor;
         }
         if (col.transform.name.Equals("red-eye-rightspot"))
         {
             Destroy(this.gameObject);
-            color2 = col.renderer.material.color;
-            color2.a -= 0.33f;
-            col.renderer.material.color = color2;
+            rightSpotColor = col.renderer.material.color;
+            rightSpotColor.a -= 0.33f;
+            col.renderer.material.color = rightSpotColor;
         }
     }
 }
