@@ -113,7 +113,7 @@ public static class Example
     /// A blank one-unit placeholder with a renderer, and with a collider, on while it shows, where
     /// the script hits or touches it.
     /// </summary>
-    static GameObject Place(string name, float x, float y, bool shown, bool hit = false)
+    public static GameObject Place(string name, float x, float y, bool shown, bool hit = false)
     {
         GameObject placed = new GameObject(name);
         placed.transform.position = new Vector3(x, y, 0);

@@ -129,12 +129,10 @@ public class SelfDestructTests
         Assert.Equal(0.67f, Scene.Alpha("red-eye-rightspot"), 3);
         Assert.Equal(0.01f, Scene.Alpha("red-eye-leftspot"), 3);
         // Two drops alive at once, both hitting the right spot in one frame: each hit counts.
+        Vector3 spot = GameObject.Find("red-eye-rightspot").transform.position;
         for (int drop = 0; drop < 2; drop++)
         {
-            GameObject twin = new GameObject("drop");
-            twin.transform.position = GameObject.Find("red-eye-rightspot").transform.position;
-            twin.AddComponent<Collider2D>();
-            twin.AddComponent<selfDestruct>();
+            Example.Place("drop", spot.x, spot.y, true, true).AddComponent<selfDestruct>();
         }
         Engine.RunFrame(1 / 60f);
         Assert.Equal(0.01f, Scene.Alpha("red-eye-rightspot"), 3);
